@@ -20,6 +20,7 @@ public static class Player {
 			Screen.height = int.Parse(size.Groups[2].Value);
 		}
 		Time.deltaTime = 1f / 60;
+		// The engine's state is static: a level loaded by an earlier run in this process doesn't count.
 		Application.loadedLevelName = null;
 		MonoBehaviour script = (MonoBehaviour)Activator.CreateInstance(typeof(demo).Assembly.GetType(args[0], true));
 		// In the engine mySkin is set on the scene's object; here it is a blank skin.

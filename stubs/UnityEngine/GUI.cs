@@ -83,7 +83,8 @@ namespace UnityEngine {
 		}
 
 		public static int Toolbar(Rect position, int selected, string[] texts) {
-			if (Array.IndexOf(texts, click) >= 0) selected = Array.IndexOf(texts, click);
+			int clicked = Array.IndexOf(texts, click);
+			if (clicked >= 0) selected = clicked;
 			Draw("GUI.Toolbar " + position + " [" + string.Join(" | ", texts) + "] selected=" + selected);
 			return selected;
 		}
