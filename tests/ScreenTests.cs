@@ -40,9 +40,10 @@ public class ScreenTests {
 	[Fact]
 	public void HelpScreenFadesInToTheOverview() {
 		string output = Run(closedPort, "instructionsGUI", "1024x768");
+		string[] frames = output.Split("\nframe ");
 		Assert.StartsWith("frame 1 (0.00 s):", output);
-		Assert.EndsWith("GUI.Box (0, 0, 1024, 768) \"\" style=black alpha=0.97", output.Split("\nframe ").First());
-		string settled = LastFrame(output);
+		Assert.EndsWith("GUI.Box (0, 0, 1024, 768) \"\" style=black alpha=0.97", frames.First());
+		string settled = frames.Last();
 		Assert.Matches(@"^\d+ \(0\.[45]\d s\)", settled);
 		Assert.DoesNotContain("style=black", settled);
 		Assert.DoesNotContain("alpha=", settled);
