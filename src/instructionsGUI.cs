@@ -35,7 +35,7 @@ public class instructionsGUI : MonoBehaviour {
 		// On narrow screens the fourth label is shortened to fit the 390 pixel toolbar that OnGUI
 		// uses below 900 pixels. The array must keep four entries to match the switch cases.
 		if (Screen.width < 900) toolbarStrings = new string[4] { "Overview", "Game Modes", "Game Options", "Support" };
-		StartCoroutine(doFader("IN"));
+		StartCoroutine("doFader", "IN");
 	}
 	
 	/// <summary>
@@ -234,7 +234,9 @@ public class instructionsGUI : MonoBehaviour {
 		// The button is drawn outside the group, so it uses full-screen coordinates: 112 pixels in
 		// from the right edge and 45 up from the bottom.
 		if (GUI.Button(new Rect(Screen.width - 112, Screen.height - 45, 100, 30), "Back To Menu")) {
-			StartCoroutine(doFader("OUT"));
+			// Stops the fade-in, or an earlier fade-out, so that only one fade changes fader.
+			StopCoroutine("doFader");
+			StartCoroutine("doFader", "OUT");
 		}
 		
 		// The overlay is skipped entirely once the fade-in ends, so it costs nothing while the

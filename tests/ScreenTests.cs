@@ -74,6 +74,17 @@ public class ScreenTests {
 		Assert.Contains("style=black alpha=0.03", output.Substring(click, load - click));
 		Assert.EndsWith("GUI.Box (0, 0, 1024, 768) \"\" style=black\n", output);
 		Assert.Equal("_title", Application.loadedLevelName);
+
+		// Clicked while the fade-in still runs, the fade-out takes over from it and loads the title.
+		Application.loadedLevelName = null;
+		instructionsGUI help = new instructionsGUI { mySkin = new GUISkin() };
+		help.Start();
+		for (int frame = 1; frame <= 60 && Application.loadedLevelName == null; frame++) {
+			GUI.BeginPass(frame == 10 ? "Back To Menu" : null);
+			help.OnGUI();
+			help.ResumeCoroutines();
+		}
+		Assert.Equal("_title", Application.loadedLevelName);
 	}
 
 	[Fact]

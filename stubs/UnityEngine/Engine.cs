@@ -8,11 +8,22 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 	public class MonoBehaviour {
-		readonly List<IEnumerator> coroutines = new List<IEnumerator>();
+		readonly List<(string name, IEnumerator routine)> coroutines = new List<(string, IEnumerator)>();
 
 		/// <summary>Runs the routine up to its first yield at once; after that it is resumed once a frame.</summary>
 		public void StartCoroutine(IEnumerator routine) {
-			if (routine.MoveNext()) coroutines.Add(routine);
+			if (routine.MoveNext()) coroutines.Add((null, routine));
+		}
+
+		/// <summary>Starts this script's coroutine method of that name, which StopCoroutine can then stop by the name.</summary>
+		public void StartCoroutine(string methodName, object value) {
+			IEnumerator routine = (IEnumerator)GetType().GetMethod(methodName).Invoke(this, new object[] { value });
+			if (routine.MoveNext()) coroutines.Add((methodName, routine));
+		}
+
+		/// <summary>Stops every coroutine that was started by that name.</summary>
+		public void StopCoroutine(string methodName) {
+			coroutines.RemoveAll(coroutine => coroutine.name == methodName);
 		}
 
 		/// <summary>
@@ -20,9 +31,9 @@ namespace UnityEngine {
 		/// yielded a WWW waits until its request has ended. Returns how many are still running.
 		/// </summary>
 		public int ResumeCoroutines() {
-			foreach (IEnumerator routine in coroutines.ToArray()) {
-				WWW www = routine.Current as WWW;
-				if ((www == null || www.isDone) && !routine.MoveNext()) coroutines.Remove(routine);
+			foreach ((string name, IEnumerator routine) coroutine in coroutines.ToArray()) {
+				WWW www = coroutine.routine.Current as WWW;
+				if ((www == null || www.isDone) && !coroutine.routine.MoveNext()) coroutines.Remove(coroutine);
 			}
 			return coroutines.Count;
 		}
