@@ -41,7 +41,7 @@ public class instructionsGUI : MonoBehaviour {
 	/// <summary>
 	/// Runs the full-screen fade. "IN" ramps the overlay alpha from 1 down to 0, and "OUT" ramps it
 	/// from 0 up to 1 and then loads "_title". Any other string does nothing. At 2 units per second
-	/// each direction takes about half a second of unscaled frame time.
+	/// each direction takes about half a second at the normal time scale.
 	/// </summary>
 	public IEnumerator doFader(string dir) {
 		if (dir == "IN") {
@@ -265,7 +265,7 @@ public class instructionsGUI : MonoBehaviour {
 		if (www.error != null) {
 			txtNews = "Unable to connect to the Quamelin News Server";
 		} else {
-			txtNews = www.data.ToString();
+			txtNews = www.data;
 		}
 		// Drops the reference so the finished request can be collected.
 		www = null;
