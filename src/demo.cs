@@ -1,9 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class demo : UnityEngine.MonoBehaviour {
-	public demo() {
-	}
+public class demo : MonoBehaviour {
 	public void  OnGUI () {
 		// IMGUI redraws each frame; rects anchor 60px above bottom, left button ends 50px before
 		// center.
